@@ -179,9 +179,7 @@ namespace Shared
                 var grenn = (byte)((placeholderTextColor / 256) % 256);
                 var blue = (byte)(placeholderTextColor % 256);
                 var alpha = (byte)((placeholderTextColor / 256 / 256 / 256) % 256);
-                // The placeholder is replaced with an empty coloured string, so the colour is set
-                // but the placeholder text is lost; set PlaceholderText afterwards.
-                var attribute = new NSAttributedString("", null, UIColor.FromRGBA(red, grenn, blue, alpha));
+                var attribute = new NSAttributedString(PlaceholderText ?? "", null, UIColor.FromRGBA(red, grenn, blue, alpha));
                 iosUITextView.AttributedPlaceholder = attribute; ;
             }
         }

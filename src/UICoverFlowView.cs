@@ -48,9 +48,8 @@ namespace Shared
 		public UICoverFlowView()
 		{
 
-			// No select delegate is attached here, so OnSelectChangeEvent is only raised if one is
-			// set on the native view elsewhere.
 			mRENVETOCoverFlow = new RENVETOCoverFlow();
+			mRENVETOCoverFlow.MSelectItemDelegate = new OnSelectChangeListener(this);
 
 
 		}

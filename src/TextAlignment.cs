@@ -1,0 +1,15 @@
+namespace Shared
+{
+    public enum TextAlignment
+    {
+        TopLeft,
+        TopCenter,
+        TopRight,
+        CenterLeft,
+        Center,
+        CenterRight,
+        BottomLeft,
+        BottomCenter,
+        BottomRight
+    }
+}
