@@ -238,8 +238,9 @@ namespace Shared
                         return;
                     if (isSelected)
                     {
-                        // A null image path falls back to a solid background colour; when an image
-                        // is set, the background colour is left as it was.
+                        // A null image path falls back to a solid background colour and clears the
+                        // other state's image; when an image is set, the background colour is left
+                        // as it was.
                         if (SelectedImagePath == null)
                         {
                             var red = (byte)((SelectedBackgroundColor / 256 / 256) % 256);
@@ -247,6 +248,7 @@ namespace Shared
                             var blue = (byte)(SelectedBackgroundColor % 256);
                             var alpha = (byte)((SelectedBackgroundColor / 256 / 256 / 256) % 256);
                             iosButton.BackgroundColor = UIColor.FromRGBA(red, grenn, blue, alpha);
+                            iosButton.SetBackgroundImage(null, UIControlState.Normal);
                         }
                         else
                         {
@@ -265,12 +267,11 @@ namespace Shared
                             var blue = (byte)(BackgroundColor % 256);
                             var alpha = (byte)((BackgroundColor / 256 / 256 / 256) % 256);
                             iosButton.BackgroundColor = UIColor.FromRGBA(red, grenn, blue, alpha);
+                            iosButton.SetBackgroundImage(null, UIControlState.Normal);
                         }
                         else
                         {
-                            // This branch loads through NSData, while the selected branch uses
-                            // UIImage.FromFile.
-                            iosButton.SetBackgroundImage(UIImage.LoadFromData(NSData.FromFile(IO.FileUtils.GetImageFilePath(UnSelectedImagePath))), UIControlState.Normal);
+                            iosButton.SetBackgroundImage(UIImage.FromFile(IO.FileUtils.GetImageFilePath(UnSelectedImagePath)), UIControlState.Normal);
                         }
 
                         // Must run after isSelected is false, or the TextColor setter returns

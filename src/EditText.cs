@@ -162,6 +162,9 @@ namespace Shared
             set
             {
                 iosUITextView.Placeholder = value;
+                // The plain placeholder drops the colour, so a colour set earlier is applied again.
+                if (placeholderTextColor != 0)
+                    PlaceholderTextColor = placeholderTextColor;
             }
         }
 
@@ -257,6 +260,7 @@ namespace Shared
                         var blue = (byte)(SelectedBackgroundColor % 256);
                         var alpha = (byte)((SelectedBackgroundColor / 256 / 256 / 256) % 256);
                         iosUITextView.BackgroundColor = UIColor.FromRGBA(red, grenn, blue, alpha);
+                        iosUITextView.Background = null;
                     }
                     else
                     {
@@ -274,6 +278,7 @@ namespace Shared
                         var blue = (byte)(BackgroundColor % 256);
                         var alpha = (byte)((BackgroundColor / 256 / 256 / 256) % 256);
                         iosUITextView.BackgroundColor = UIColor.FromRGBA(red, grenn, blue, alpha);
+                        iosUITextView.Background = null;
                     }
                     else
                     {

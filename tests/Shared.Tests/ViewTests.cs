@@ -64,6 +64,9 @@ namespace Shared.Tests
             button.IsSelected = true;
             Assert.NotNull(native.BackgroundImageForState(UIControlState.Normal));
             Assert.Equal(0xff0000ffu, App.Argb(native.BackgroundColor));
+            button.IsSelected = false;
+            Assert.Null(native.BackgroundImageForState(UIControlState.Normal));
+            button.IsSelected = true;
             button.UnSelectedImagePath = "missing.png";
             button.IsSelected = false;
             Assert.Null(native.BackgroundImageForState(UIControlState.Normal));
@@ -109,6 +112,8 @@ namespace Shared.Tests
             Assert.Equal(new[] { "focus True", "text a", "text ab", "focus False", "enter ab" }, seen);
             Assert.False(editText.IsFirstResponder);
             Assert.Equal("Name", native.AttributedPlaceholder.Value);
+            Assert.Equal(0xff808080u, App.Argb(native.AttributedPlaceholder.ForegroundColor));
+            editText.PlaceholderText = "Surname";
             Assert.Equal(0xff808080u, App.Argb(native.AttributedPlaceholder.ForegroundColor));
             Assert.True(native.SecureTextEntry);
             Assert.Equal(UITextAlignment.Right, native.TextAlignment);
