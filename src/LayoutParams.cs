@@ -3,8 +3,8 @@ namespace Shared
     public static class LayoutParams
     {
         /// <summary>
-        /// Equal to int.MinValue; used as a marker for size values rather than as a real size.
+        /// Used as a marker for size values rather than as a real size.
         /// </summary>
-        public static readonly int MatchParent = -2147483648;
+        public static readonly int MatchParent = int.MinValue;
     }
 }
