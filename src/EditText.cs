@@ -183,7 +183,7 @@ namespace Shared
                 var blue = (byte)(placeholderTextColor % 256);
                 var alpha = (byte)((placeholderTextColor / 256 / 256 / 256) % 256);
                 var attribute = new NSAttributedString(PlaceholderText ?? "", null, UIColor.FromRGBA(red, grenn, blue, alpha));
-                iosUITextView.AttributedPlaceholder = attribute; ;
+                iosUITextView.AttributedPlaceholder = attribute;
             }
         }
         public bool SecureTextEntry

@@ -64,7 +64,7 @@ namespace Shared
                 temp.X = viewList[index - 1].RealView.Frame.Right;
                 viewList[index].RealView.Frame = temp;
             }
-            ((realViewGroup as MyHorizontalScrolViewLayout)).ContentSize
+            (realViewGroup as MyHorizontalScrolViewLayout).ContentSize
                 = new CGSize(viewList[viewList.Count - 1].Right <= Width ? Width + 1 : viewList[viewList.Count - 1].Right, 0);
 
         }

@@ -120,7 +120,7 @@ namespace Shared
 		/// </summary>
 		public void setCurrentItems(int option1, int option2, int option3)
 		{
-			mRENVETOPickerView.SetCurrentItems((nint)option1, (nint)option2, (nint)option3);
+			mRENVETOPickerView.SetCurrentItems(option1, option2, option3);
 		}
 		/// <summary>
 		///   设置前三个Picker的数据内容
@@ -145,7 +145,7 @@ namespace Shared
 			byte green = (byte)((mColor / 256) % 256);
 			byte blue = (byte)(mColor % 256);
 			byte alpha = (byte)(mColor / (256 * 256 * 256) % 256);
-			mRENVETOPickerView.SetTextColorCenter(UIColor.FromRGBA(red, green, blue, alpha), (nint)indexID);
+			mRENVETOPickerView.SetTextColorCenter(UIColor.FromRGBA(red, green, blue, alpha), indexID);
 		}
 
 	}

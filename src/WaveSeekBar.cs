@@ -179,8 +179,8 @@ namespace Shared
 				// Colours are 0xAARRGGBB, e.g. 0x80FF0000 gives red 255, green 0, blue 0, alpha
 				// 128.
 				byte red = (byte)((value / (256 * 256)) % 256);
-				byte green = (byte)((value / (256)) % 256);
-				byte blue = (byte)((value) % 256);
+				byte green = (byte)((value / 256) % 256);
+				byte blue = (byte)(value % 256);
 				byte alpha = (byte)(value / (256 * 256 * 256) % 256);
 				mRENVETOWaveSeekbar.MWaveProgressBarColor = UIKit.UIColor.FromRGBA(red, green, blue, alpha);
 			}
@@ -190,8 +190,8 @@ namespace Shared
 			set
 			{
 				byte red = (byte)((value / (256 * 256)) % 256);
-				byte green = (byte)((value / (256)) % 256);
-				byte blue = (byte)((value) % 256);
+				byte green = (byte)((value / 256) % 256);
+				byte blue = (byte)(value % 256);
 				byte alpha = (byte)(value / (256 * 256 * 256) % 256);
 				mRENVETOWaveSeekbar.MWaveBorderColor = UIKit.UIColor.FromRGBA(red, green, blue, alpha);
 			}
@@ -219,8 +219,8 @@ namespace Shared
 			set
 			{
 				byte red = (byte)((value / (256 * 256)) % 256);
-				byte green = (byte)((value / (256)) % 256);
-				byte blue = (byte)((value) % 256);
+				byte green = (byte)((value / 256) % 256);
+				byte blue = (byte)(value % 256);
 				byte alpha = (byte)(value / (256 * 256 * 256) % 256);
 				mRENVETOWaveSeekbar.MProgressTextColor = UIKit.UIColor.FromRGBA(red, green, blue, alpha);
 			}
