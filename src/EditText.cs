@@ -86,7 +86,7 @@ namespace Shared
         /// </summary>
         public static EditText Instance;
 
-        private MyEditText iosUITextView
+        private MyEditText iosUITextField
         {
             get
             {
@@ -102,12 +102,12 @@ namespace Shared
         {
             get
             {
-                return (float)iosUITextView.Font.PointSize;
+                return (float)iosUITextField.Font.PointSize;
             }
             set
             {
                 // Always switches to the system font at the given size, discarding any other face.
-                iosUITextView.Font = UIFont.SystemFontOfSize(value);
+                iosUITextField.Font = UIFont.SystemFontOfSize(value);
             }
         }
 
@@ -115,17 +115,17 @@ namespace Shared
         {
             get
             {
-                return iosUITextView.IsFirstResponder;
+                return iosUITextField.IsFirstResponder;
             }
             set
             {
                 if (value)
                 {
-                    iosUITextView.BecomeFirstResponder();
+                    iosUITextField.BecomeFirstResponder();
                 }
                 else
                 {
-                    iosUITextView.ResignFirstResponder();
+                    iosUITextField.ResignFirstResponder();
                 }
             }
         }
@@ -146,22 +146,22 @@ namespace Shared
         {
             get
             {
-                return iosUITextView.Enabled;
+                return iosUITextField.Enabled;
             }
             set
             {
-                iosUITextView.Enabled = value;
+                iosUITextField.Enabled = value;
             }
         }
         public string PlaceholderText
         {
             get
             {
-                return iosUITextView.Placeholder;
+                return iosUITextField.Placeholder;
             }
             set
             {
-                iosUITextView.Placeholder = value;
+                iosUITextField.Placeholder = value;
                 // The plain placeholder drops the colour, so a colour set earlier is applied again.
                 if (placeholderTextColor != 0)
                     PlaceholderTextColor = placeholderTextColor;
@@ -183,24 +183,24 @@ namespace Shared
                 var blue = (byte)(placeholderTextColor % 256);
                 var alpha = (byte)((placeholderTextColor / 256 / 256 / 256) % 256);
                 var attribute = new NSAttributedString(PlaceholderText ?? "", null, UIColor.FromRGBA(red, grenn, blue, alpha));
-                iosUITextView.AttributedPlaceholder = attribute;
+                iosUITextField.AttributedPlaceholder = attribute;
             }
         }
         public bool SecureTextEntry
         {
             get
             {
-                return iosUITextView.SecureTextEntry;
+                return iosUITextField.SecureTextEntry;
             }
             set
             {
-                iosUITextView.SecureTextEntry = value;
+                iosUITextField.SecureTextEntry = value;
             }
         }
 
         public EditText()
         {
-            iosUITextView = new MyEditText(this);
+            iosUITextField = new MyEditText(this);
         }
 
         private bool isSelected;
@@ -213,11 +213,11 @@ namespace Shared
         {
             get
             {
-                return iosUITextView.Text;
+                return iosUITextField.Text;
             }
             set
             {
-                iosUITextView.Text = value;
+                iosUITextField.Text = value;
             }
         }
 
@@ -236,7 +236,7 @@ namespace Shared
                 var grenn = (byte)((textColor / 256) % 256);
                 var blue = (byte)(textColor % 256);
                 var alpha = (byte)((textColor / 256 / 256 / 256) % 256);
-                iosUITextView.TextColor = UIColor.FromRGBA(red, grenn, blue, alpha);
+                iosUITextField.TextColor = UIColor.FromRGBA(red, grenn, blue, alpha);
             }
         }
         public bool IsSelected
@@ -259,14 +259,14 @@ namespace Shared
                         var grenn = (byte)((SelectedBackgroundColor / 256) % 256);
                         var blue = (byte)(SelectedBackgroundColor % 256);
                         var alpha = (byte)((SelectedBackgroundColor / 256 / 256 / 256) % 256);
-                        iosUITextView.BackgroundColor = UIColor.FromRGBA(red, grenn, blue, alpha);
-                        iosUITextView.Background = null;
+                        iosUITextField.BackgroundColor = UIColor.FromRGBA(red, grenn, blue, alpha);
+                        iosUITextField.Background = null;
                     }
                     else
                     {
                         // Background is the field's border-style background image; BackgroundColor
                         // is left as it was.
-                        iosUITextView.Background = UIImage.FromFile(FileUtils.GetImageFilePath(SelectedImagePath));
+                        iosUITextField.Background = UIImage.FromFile(FileUtils.GetImageFilePath(SelectedImagePath));
                     }
                 }
                 else
@@ -277,12 +277,12 @@ namespace Shared
                         var grenn = (byte)((BackgroundColor / 256) % 256);
                         var blue = (byte)(BackgroundColor % 256);
                         var alpha = (byte)((BackgroundColor / 256 / 256 / 256) % 256);
-                        iosUITextView.BackgroundColor = UIColor.FromRGBA(red, grenn, blue, alpha);
-                        iosUITextView.Background = null;
+                        iosUITextField.BackgroundColor = UIColor.FromRGBA(red, grenn, blue, alpha);
+                        iosUITextField.Background = null;
                     }
                     else
                     {
-                        iosUITextView.Background = UIImage.FromFile(FileUtils.GetImageFilePath(UnSelectedImagePath));
+                        iosUITextField.Background = UIImage.FromFile(FileUtils.GetImageFilePath(UnSelectedImagePath));
                     }
                 }
             }
@@ -303,13 +303,13 @@ namespace Shared
                 switch (value)
                 {
                     case TextAlignment.CenterLeft:
-                        iosUITextView.TextAlignment = UITextAlignment.Left;
+                        iosUITextField.TextAlignment = UITextAlignment.Left;
                         break;
                     case TextAlignment.Center:
-                        iosUITextView.TextAlignment = UITextAlignment.Center;
+                        iosUITextField.TextAlignment = UITextAlignment.Center;
                         break;
                     case TextAlignment.CenterRight:
-                        iosUITextView.TextAlignment = UITextAlignment.Right;
+                        iosUITextField.TextAlignment = UITextAlignment.Right;
                         break;
                     default:
                         break;
@@ -331,14 +331,14 @@ namespace Shared
         {
             get
             {
-                return iosUITextView.IsFirstResponder;
+                return iosUITextField.IsFirstResponder;
             }
             set
             {
                 if (value)
-                    iosUITextView.BecomeFirstResponder();
+                    iosUITextField.BecomeFirstResponder();
                 else
-                    iosUITextView.ResignFirstResponder();
+                    iosUITextField.ResignFirstResponder();
 
             }
         }
